@@ -22,6 +22,7 @@ public class AppLovinManager : MonoBehaviour {
 
 		var N = JSON.Parse(txt);
 		key = N ["ads_config"] ["applovin"][0]["key"].Value;
+		onInit(key, null);
 	}
 	public void onInit(string appID, onAdsCallback callback)
 	{
@@ -37,7 +38,7 @@ public class AppLovinManager : MonoBehaviour {
 
 	void Update()
 	{
-		if(AppLovin.HasPreloadedInterstitial() && !hasAds)
+		if(AppLovin.HasPreloadedInterstitial())
 		{
 			hasAds = true;
 			return;
@@ -53,9 +54,24 @@ public class AppLovinManager : MonoBehaviour {
 		}
 	}
 
+	public void updateCallback(onAdsCallback callback)
+	{
+		cb = callback;
+	}
+
+	public void onClickShowInterstitial()
+	{
+		showAds();
+	}
+
+	public void onClickShowRewardAds()
+	{
+		showAds();
+	}
+
 	/// <summary>
-	/// Load failure, stop and close all report "success". cb is set only in onInit, so onInit must
-	/// run before any event arrives.
+	/// Load failure, stop and close all report "success". cb is set by onInit and by updateCallback,
+	/// which each ad call makes after it shows the ad.
 	/// </summary>
 	private void onAppLovinEventReceived(string ev)
 	{

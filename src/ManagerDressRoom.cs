@@ -835,11 +835,11 @@ public class ManagerDressRoom : MonoBehaviour
 	public void ButtonDisArmWeapon()
 	{
 		if(handSelect == 0){
-			weaponRight.SetActive(false);
+			weaponLeft.SetActive(false);
 			disableWeapon.SetActive(false);
 		}
 		else{
-			weaponLeft.SetActive(false);
+			weaponRight.SetActive(false);
 			disableWeapon.SetActive(false);
 		}
 	}
@@ -1110,6 +1110,7 @@ public class ManagerDressRoom : MonoBehaviour
 				break;
 			case DressPart.Part2:
 				guiController.OnButton_MoveOutAllDialogs();
+				StartCoroutine(waitfadeIn2(0.25f));
 				break;
 		}
 		
