@@ -52,30 +52,30 @@ public class DressRoomTests : GameTest
         Assert.Equal("80", Room.text.text);
         Assert.Equal(80, Saved().diamond);
         Assert.True(Saved().character.characterDataAll[2].parts[0].unlock);
-        Assert.Equal("Skin_3", Texture("Arm"));
-        Assert.Equal("Skin_1", Texture("Leg"));
+        Assert.Equal("Skin_3", TextureOf("Arm"));
+        Assert.Equal("Skin_1", TextureOf("Leg"));
 
         Data.diamond = 20;
         Wear(4);
         Assert.Equal(0, Data.diamond);
-        Assert.Equal("Skin_4", Texture("Arm"));
+        Assert.Equal("Skin_4", TextureOf("Arm"));
 
         Wear(5);
         Assert.NotNull(Find("PopupNotEnoughDiamond"));
         Assert.Null(Find("ShowModel"));
         Assert.False(Data.character.characterDataAll[4].parts[0].unlock);
-        Assert.Equal("Skin_4", Texture("Arm"));
+        Assert.Equal("Skin_4", TextureOf("Arm"));
         Send("ManagerDressRoom", "ButtonDisaleUIPopup");
         Assert.Null(Find("PopupNotEnoughDiamond"));
         Assert.NotNull(Find("ShowModel"));
 
         Wear(3);
-        Assert.Equal("Skin_3", Texture("Arm"));
+        Assert.Equal("Skin_3", TextureOf("Arm"));
         Assert.Equal(0, Data.diamond);
 
         Data.diamond = 20;
         Send("ManagerDressRoom", "ButtonChangePart", 5.0);
-        Assert.Equal("Skin_6", Texture("Arm"));
+        Assert.Equal("Skin_6", TextureOf("Arm"));
         Assert.Equal("0", Room.text.text);
     }
 

@@ -60,6 +60,6 @@ public abstract class GameTest
 
     protected static void Wear(int item) => Send("ManagerDressRoom", "ButtonChangePart", Find("Item_Part_" + item));
 
-    protected static string Texture(string material) =>
+    protected static string TextureOf(string material) =>
         Array.Find(Room.model.GetComponent<SkinnedMeshRenderer>().materials, m => m.name == material).mainTexture.name;
 }

@@ -36,7 +36,7 @@ namespace UnityEngine
             loading = true;
             try { scenes[name](); }
             finally { loading = false; }
-            foreach (var mb in Behaviours(g => g.activeInHierarchy))
+            foreach (var mb in Behaviours())
                 if (!mb.awoken && Live(mb)) Enable(mb);
         }
 
@@ -52,9 +52,9 @@ namespace UnityEngine
             frame++;
             now += Time.deltaTime;
             Time.time = (float)now;
-            foreach (var mb in Behaviours(g => g.activeInHierarchy))
+            foreach (var mb in Behaviours())
                 if (!mb.started && Live(mb)) { mb.started = true; Call(mb, "Start"); }
-            foreach (var mb in Behaviours(g => g.activeInHierarchy))
+            foreach (var mb in Behaviours())
             {
                 if (Live(mb)) Call(mb, "FixedUpdate");
                 if (Live(mb)) Call(mb, "Update");
@@ -94,8 +94,8 @@ namespace UnityEngine
 
         static bool Live(MonoBehaviour mb) => !mb.destroyed && mb.gameObject.activeInHierarchy;
 
-        static List<MonoBehaviour> Behaviours(Func<GameObject, bool> which) =>
-            objects.Where(which).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+        static List<MonoBehaviour> Behaviours() =>
+            objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 
         internal static void Step(Routine r)
         {
