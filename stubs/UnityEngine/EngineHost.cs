@@ -51,7 +51,6 @@ namespace UnityEngine
         {
             frame++;
             now += Time.deltaTime;
-            Time.time = (float)now;
             foreach (var mb in Behaviours())
                 if (!mb.started && Live(mb)) { mb.started = true; Call(mb, "Start"); }
             foreach (var mb in Behaviours())
@@ -89,7 +88,6 @@ namespace UnityEngine
             pendingScene = null;
             now = 0;
             frame = 0;
-            Time.time = 0;
         }
 
         static bool Live(MonoBehaviour mb) => !mb.destroyed && mb.gameObject.activeInHierarchy;
