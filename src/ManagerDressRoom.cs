@@ -189,7 +189,7 @@ public class ManagerDressRoom : MonoBehaviour
 		string filename = "screenshot_"+timeStamp+".png";
 		string directorty =  Application.persistentDataPath;
 		filename = Path.Combine(directorty, filename);
-		Application.CaptureScreenshot(Application.persistentDataPath + "/Screenshot.png");
+		Application.CaptureScreenshot(filename);
 		string newLog = "aaaaaaaaaa";
 		File.WriteAllText(Application.persistentDataPath + "/SaveGame.txt",newLog);
 		Application.OpenURL(directorty);
@@ -205,7 +205,7 @@ public class ManagerDressRoom : MonoBehaviour
 
 	public void eventChangeValuePlus(float value)
 	{
-		showModel.transform.position += new Vector3 (showModel.transform.position.x + value,showModel.transform.position.y);
+		showModel.transform.position += new Vector3 (value - showModel.transform.position.x,0);
 	}
 	
 	public void eventChangeValueUnPlus(float value)
@@ -950,7 +950,7 @@ public class ManagerDressRoom : MonoBehaviour
 				foreach (var scriptPart in changeParts) {
 					scriptPart.CheckChangePart();
 				}
-				if(oldSelectHelm > 0){
+				if(oldSelectHelm != -1){
 					modelHelm[oldSelectHelm].SetActive(false);
 				}
 				helmMain.SetActive(false);

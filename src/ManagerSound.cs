@@ -82,10 +82,11 @@ public class ManagerSound : MonoBehaviour {
 
     public void Update()
     {
-        // Runs every frame, so while this flag is set, music cannot be unmuted by other calls.
+        // Runs every frame, so while this flag is set, sound cannot be unmuted by other calls.
         if (closeSoundAll == true)
         {
             audioLoop.volume = 0f;
+            audioFX.volume = 0f;
         }
     }
 
@@ -102,10 +103,14 @@ public class ManagerSound : MonoBehaviour {
 			audioLoop.Stop ();
 		}
 
-        // Only "title" changes the clip; any other type restarts whatever clip is already loaded.
+        // "title" loads the title loop; any other type loads the lobby loop.
         if (type == "title")
         {
             audioLoop.clip = loopTitle;
+        }
+        else
+        {
+            audioLoop.clip = loopLobby;
         }
         audioLoop.Play ();
 	}
@@ -118,8 +123,9 @@ public class ManagerSound : MonoBehaviour {
 
     public void UnMuteSoundAllForAds()
     {
-			audioLoop.volume = 1f;
-			audioFX.volume = 1f;
+			// Back to the player's saved choice: a muted player stays muted.
+			audioLoop.volume = ManagerGame.Instance.configData.isCheckVolumn ? 0f : 1f;
+			audioFX.volume = audioLoop.volume;
        
     }
 

@@ -31,9 +31,10 @@ public class MoveCanvasStopByCode : MonoBehaviour {
 
     public IEnumerator SwitchBack()
     {
-        yield return new WaitForSeconds(switchBack);
-        // Uses punch easing and does not disable the object afterwards.
-        iTween.MoveTo(gameObject, iTween.Hash("position", ThisGameObj, "time", speedMove, "easetype", iTween.EaseType.punch));
+        // Like the slide-in, the wait and the return ignore time scale.
+        yield return new WaitForSecondsRealtime(switchBack);
+        // Does not disable the object afterwards.
+        iTween.MoveTo(gameObject, iTween.Hash("position", ThisGameObj, "time", speedMove, "easetype", iTween.EaseType.spring, "ignoretimescale", true));
     }
     public void testback()
     {

@@ -110,6 +110,9 @@ public class DressRoomTests : GameTest
         Assert.True(Room.modelHelm[0].activeInHierarchy);
         Select("Helm");
         Assert.False(Room.modelHelm[0].activeInHierarchy);
+        Select("Helm");
+        Wear(2);
+        Assert.False(Room.modelHelm[0].activeSelf);
 
         Select("RightArm");
         Wear(1);
@@ -143,7 +146,7 @@ public class DressRoomTests : GameTest
         Send("ManagerDressRoom", "SaveFullScreen");
         Assert.Single(Directory.GetFiles(album), f => PngWidth(f) == Screen.width);
         Send("ManagerDressRoom", "TakeHiResShot");
-        Assert.Equal(Screen.width, PngWidth(Application.persistentDataPath + "/Screenshot.png"));
+        Assert.Equal(Screen.width, PngWidth(Assert.Single(Directory.GetFiles(Application.persistentDataPath, "screenshot_*.png"))));
     }
 
     [Fact]
@@ -165,7 +168,8 @@ public class DressRoomTests : GameTest
         Send("ManagerDressRoom", "eventChangeValueUnPlus", 1.5);
         Assert.Equal(-3, Room.showModel.transform.position.x);
         Send("ManagerDressRoom", "eventChangeValuePlus", 1.0);
-        Assert.Equal(-5, Room.showModel.transform.position.x);
+        Send("ManagerDressRoom", "eventChangeValuePlus", 1.0);
+        Assert.Equal(1, Room.showModel.transform.position.x);
         Send("ManagerDressRoom", "eventTopPanelPart", 2.0);
         Assert.Equal(-600, Room.slicedTopParts.transform.localPosition.x);
 

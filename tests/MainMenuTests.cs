@@ -39,6 +39,11 @@ public class MainMenuTests : GameTest
         Restart();
         Assert.Equal("Mute", Icon());
         Assert.Equal(0, Music.volume);
+        Wait(0.1f);
+        Game.ShowInterAds();
+        Wait(0.1f);
+        Assert.Equal(1, AppLovin.Service.shows);
+        Assert.Equal(0, Music.volume);
         Send("ManagerMainMenu", "setVolumn");
         Assert.Equal("UnMute", Icon());
         Assert.Equal(1, Music.volume);

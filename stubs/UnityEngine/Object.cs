@@ -147,4 +147,10 @@ namespace UnityEngine
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
+
+    /// <summary>The simulated clock has no time scale, so real and game time run alike.</summary>
+    public class WaitForSecondsRealtime : WaitForSeconds
+    {
+        public WaitForSecondsRealtime(float time) : base(time) { }
+    }
 }
