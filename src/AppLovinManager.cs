@@ -18,9 +18,7 @@ public class AppLovinManager : MonoBehaviour {
 		// Requires a "config" TextAsset under Resources; without it mytxtData is null and Start
 		// throws.
 		TextAsset mytxtData = Resources.Load<TextAsset> ("config");
-		string txt = mytxtData.text;
-
-		var N = JSON.Parse(txt);
+		var N = JSON.Parse(mytxtData.text);
 		key = N ["ads_config"] ["applovin"][0]["key"].Value;
 		onInit(key, null);
 	}

@@ -173,7 +173,6 @@ public class ManagerDressRoom : MonoBehaviour
 		}
 		else{
 			foreach (var mat in materials) {
-				string[] partName = mat.name.Split (" "[0]);
 				// Every material gets the same texture, chosen by slot index. modelTexture needs
 				// at least slotUse + 1 entries.
 				mat.mainTexture = modelTexture[ManagerGame.Instance.configData.slotUse];
@@ -190,8 +189,7 @@ public class ManagerDressRoom : MonoBehaviour
 		string directorty =  Application.persistentDataPath;
 		filename = Path.Combine(directorty, filename);
 		Application.CaptureScreenshot(filename);
-		string newLog = "aaaaaaaaaa";
-		File.WriteAllText(Application.persistentDataPath + "/SaveGame.txt",newLog);
+		File.WriteAllText(Application.persistentDataPath + "/SaveGame.txt","aaaaaaaaaa");
 		Application.OpenURL(directorty);
 		isTakeHiResShot = true;
 	}
@@ -269,7 +267,7 @@ public class ManagerDressRoom : MonoBehaviour
 	{
 		foreach (var part in PartsSlot2) {
 			// New API.
-			GAui scriptMove = part.GetComponent< GAui >() as GAui;
+			GAui scriptMove = part.GetComponent< GAui >();
 			scriptMove.MoveOut( GUIAnimSystem.eGUIMove.SelfAndChildren );
 		}
 		guiController.TopMoveOut();
@@ -295,7 +293,7 @@ public class ManagerDressRoom : MonoBehaviour
 		yield return new WaitForSeconds(0.05f);
 		flashBlank.gameObject.SetActive(true);
 		FadeIn();
-		GAui tempMove = PartsSlot2[0].GetComponent< GAui >() as GAui;
+		GAui tempMove = PartsSlot2[0].GetComponent< GAui >();
 		tempMove.m_MoveIn.Enable = true;
 		tempMove.m_MoveIn.Time = 0.5f;
 		tempMove.m_MoveIn.MoveFrom = GUIAnim.ePosMove.LocalPosition;
@@ -338,8 +336,7 @@ public class ManagerDressRoom : MonoBehaviour
 	{
 		// iTween calls this with the alpha going from 1 to 0. Only alpha changes, so the flash
 		// keeps its colour.
-		Color value1 = new Color (flashBlank.color.r,flashBlank.color.g,flashBlank.color.b,value);
-		flashBlank.color = value1;
+		flashBlank.color = new Color (flashBlank.color.r,flashBlank.color.g,flashBlank.color.b,value);
 		StartCoroutine(waitOut(2f));
 	}
 
@@ -880,8 +877,7 @@ public class ManagerDressRoom : MonoBehaviour
 		this.partname = partName;
 		// The button name is split on '-'. The second token is the part key, such as "Arm" or
 		// "Helm", and becomes useName for material matching.
-		string[] partName1 = partName.name.Split("-"[0]);
-		useName = partName1[1];
+		useName = partName.name.Split("-"[0])[1];
 
 		if(!check.Equals(partName)){
 		}

@@ -26,8 +26,7 @@ public class RandomCharacter : MonoBehaviour
         // The resting position is read in Start; moveBack is 20 units further along z, for example
         // z 5 gives z 25.
         moveForward = this.gameObject.transform.position;
-        Vector3 a = new Vector3(0, 0, -20);
-        moveBack = moveForward - a;
+        moveBack = moveForward - new Vector3(0, 0, -20);
 
         SetRandom();
         // First swap after time seconds, then every repeat seconds.
