@@ -352,10 +352,10 @@ public class ManagerDressRoom : MonoBehaviour
 		iTween.ValueTo(this.gameObject,iTween.Hash("from",1,"to",0,"time",fadetime,"easetype","linear","onupdate","SetValue","oncomplete","onCheck"));
 	}
 
-	IEnumerator waitOut(float a)
+	IEnumerator waitOut(float waitSec)
 	{
 		showPopupSavePic.SetActive (true);
-		yield return new WaitForSeconds (a);
+		yield return new WaitForSeconds (waitSec);
 		showPopupSavePic.SetActive (false);
 	}
 
@@ -473,24 +473,24 @@ public class ManagerDressRoom : MonoBehaviour
 					changeParts[numberSurpise].weapon.SetActive(true);
 					imgWeaponRight.sprite = disArmRightImg;
 					isArmRight = true;
-					MeshFilter wp = changeParts[numberSurpise].weapon.GetComponent<MeshFilter>();
-					MeshRenderer wpMt = changeParts[numberSurpise].weapon.GetComponent<MeshRenderer>();
-					MeshRenderer wpMt2 = weaponRight.GetComponent<MeshRenderer>();
-					MeshFilter wpMt3 = weaponRight.GetComponent<MeshFilter>();
-					wpMt3.mesh = wp.mesh;
-					wpMt2.material = wpMt.material;
+					MeshFilter itemFilter = changeParts[numberSurpise].weapon.GetComponent<MeshFilter>();
+					MeshRenderer itemRenderer = changeParts[numberSurpise].weapon.GetComponent<MeshRenderer>();
+					MeshRenderer handRenderer = weaponRight.GetComponent<MeshRenderer>();
+					MeshFilter handFilter = weaponRight.GetComponent<MeshFilter>();
+					handFilter.mesh = itemFilter.mesh;
+					handRenderer.material = itemRenderer.material;
 				}
 				else if(partNumber == 6 && handSelect == 0){
 					weaponLeft.SetActive(true);
 					changeParts[numberSurpise].weapon.SetActive(true);
 					imgWeaponLeft.sprite = disArmLeftImg;
 					isArmLeft = true;
-					MeshFilter wp = changeParts[numberSurpise].weapon.GetComponent<MeshFilter>();
-					MeshRenderer wpMt = changeParts[numberSurpise].weapon.GetComponent<MeshRenderer>();
-					MeshRenderer wpMt2 = weaponLeft.GetComponent<MeshRenderer>();
-					MeshFilter wpMt3 = weaponLeft.GetComponent<MeshFilter>();
-					wpMt3.mesh = wp.mesh;
-					wpMt2.material = wpMt.material;
+					MeshFilter itemFilter = changeParts[numberSurpise].weapon.GetComponent<MeshFilter>();
+					MeshRenderer itemRenderer = changeParts[numberSurpise].weapon.GetComponent<MeshRenderer>();
+					MeshRenderer handRenderer = weaponLeft.GetComponent<MeshRenderer>();
+					MeshFilter handFilter = weaponLeft.GetComponent<MeshFilter>();
+					handFilter.mesh = itemFilter.mesh;
+					handRenderer.material = itemRenderer.material;
 				}
 				else if(partNumber == 5){
 					helmMain.SetActive(true);
@@ -543,24 +543,24 @@ public class ManagerDressRoom : MonoBehaviour
 					changeParts[numberSurpise].weapon.SetActive(true);
 					imgWeaponRight.sprite = disArmRightImg;
 					isArmRight = true;
-					MeshFilter wp = changeParts[numberSurpise].weapon.GetComponent<MeshFilter>();
-					MeshRenderer wpMt = changeParts[numberSurpise].weapon.GetComponent<MeshRenderer>();
-					MeshRenderer wpMt2 = weaponRight.GetComponent<MeshRenderer>();
-					MeshFilter wpMt3 = weaponRight.GetComponent<MeshFilter>();
-					wpMt3.mesh = wp.mesh;
-					wpMt2.material = wpMt.material;
+					MeshFilter itemFilter = changeParts[numberSurpise].weapon.GetComponent<MeshFilter>();
+					MeshRenderer itemRenderer = changeParts[numberSurpise].weapon.GetComponent<MeshRenderer>();
+					MeshRenderer handRenderer = weaponRight.GetComponent<MeshRenderer>();
+					MeshFilter handFilter = weaponRight.GetComponent<MeshFilter>();
+					handFilter.mesh = itemFilter.mesh;
+					handRenderer.material = itemRenderer.material;
 				}
 				else if(partNumber == 6 && handSelect == 0){
 					weaponLeft.SetActive(true);
 					changeParts[numberSurpise].weapon.SetActive(true);
 					imgWeaponLeft.sprite = disArmLeftImg;
 					isArmLeft = true;
-					MeshFilter wp = changeParts[numberSurpise].weapon.GetComponent<MeshFilter>();
-					MeshRenderer wpMt = changeParts[numberSurpise].weapon.GetComponent<MeshRenderer>();
-					MeshRenderer wpMt2 = weaponLeft.GetComponent<MeshRenderer>();
-					MeshFilter wpMt3 = weaponLeft.GetComponent<MeshFilter>();
-					wpMt3.mesh = wp.mesh;
-					wpMt2.material = wpMt.material;
+					MeshFilter itemFilter = changeParts[numberSurpise].weapon.GetComponent<MeshFilter>();
+					MeshRenderer itemRenderer = changeParts[numberSurpise].weapon.GetComponent<MeshRenderer>();
+					MeshRenderer handRenderer = weaponLeft.GetComponent<MeshRenderer>();
+					MeshFilter handFilter = weaponLeft.GetComponent<MeshFilter>();
+					handFilter.mesh = itemFilter.mesh;
+					handRenderer.material = itemRenderer.material;
 				}
 				else if(partNumber == 5){
 					helmMain.SetActive(true);
@@ -639,24 +639,24 @@ public class ManagerDressRoom : MonoBehaviour
 					changeParts[number].weapon.SetActive(true);
 					imgWeaponRight.sprite = disArmRightImg;
 					isArmRight = true;
-					MeshFilter wp = changeParts[number].weapon.GetComponent<MeshFilter>();
-					MeshRenderer wpMt = changeParts[number].weapon.GetComponent<MeshRenderer>();
-					MeshRenderer wpMt2 = weaponRight.GetComponent<MeshRenderer>();
-					MeshFilter wpMt3 = weaponRight.GetComponent<MeshFilter>();
-					wpMt3.mesh = wp.mesh;
-					wpMt2.material = wpMt.material;
+					MeshFilter itemFilter = changeParts[number].weapon.GetComponent<MeshFilter>();
+					MeshRenderer itemRenderer = changeParts[number].weapon.GetComponent<MeshRenderer>();
+					MeshRenderer handRenderer = weaponRight.GetComponent<MeshRenderer>();
+					MeshFilter handFilter = weaponRight.GetComponent<MeshFilter>();
+					handFilter.mesh = itemFilter.mesh;
+					handRenderer.material = itemRenderer.material;
 				}
 				else if(partNumber == 6 && handSelect == 0){
 					weaponLeft.SetActive(true);
 					changeParts[number].weapon.SetActive(true);
 					imgWeaponLeft.sprite = disArmLeftImg;
 					isArmLeft = true;
-					MeshFilter wp = changeParts[number].weapon.GetComponent<MeshFilter>();
-					MeshRenderer wpMt = changeParts[number].weapon.GetComponent<MeshRenderer>();
-					MeshRenderer wpMt2 = weaponLeft.GetComponent<MeshRenderer>();
-					MeshFilter wpMt3 = weaponLeft.GetComponent<MeshFilter>();
-					wpMt3.mesh = wp.mesh;
-					wpMt2.material = wpMt.material;
+					MeshFilter itemFilter = changeParts[number].weapon.GetComponent<MeshFilter>();
+					MeshRenderer itemRenderer = changeParts[number].weapon.GetComponent<MeshRenderer>();
+					MeshRenderer handRenderer = weaponLeft.GetComponent<MeshRenderer>();
+					MeshFilter handFilter = weaponLeft.GetComponent<MeshFilter>();
+					handFilter.mesh = itemFilter.mesh;
+					handRenderer.material = itemRenderer.material;
 				}
 				else if(partNumber == 5){
 					helmMain.SetActive(true);
@@ -676,19 +676,19 @@ public class ManagerDressRoom : MonoBehaviour
 				}
 				else{
 					foreach (var mat in materials) {
-						string[] useName = mat.name.Split(" "[0]);
-						if(useName[0].Equals(this.useName)){
+						string[] materialName = mat.name.Split(" "[0]);
+						if(materialName[0].Equals(useName)){
 							mat.mainTexture = modelTexture[number];
 						}
 						if(useName2 != string.Empty){
-							if(useName[0].Equals(useName2)){
+							if(materialName[0].Equals(useName2)){
 								mat.mainTexture = modelTexture[number];
 							}
 							if(useName3 != string.Empty){
-								if(useName[0].Equals(useName3)){
+								if(materialName[0].Equals(useName3)){
 									mat.mainTexture = modelTexture[number];
 								}
-								if(useName[0].Equals(useName4)){
+								if(materialName[0].Equals(useName4)){
 									mat.mainTexture = modelTexture[number];
 								}
 							}
@@ -707,24 +707,24 @@ public class ManagerDressRoom : MonoBehaviour
 					changeParts[number].weapon.SetActive(true);
 					imgWeaponRight.sprite = disArmRightImg;
 					isArmRight = true;
-					MeshFilter wp = changeParts[number].weapon.GetComponent<MeshFilter>();
-					MeshRenderer wpMt = changeParts[number].weapon.GetComponent<MeshRenderer>();
-					MeshRenderer wpMt2 = weaponRight.GetComponent<MeshRenderer>();
-					MeshFilter wpMt3 = weaponRight.GetComponent<MeshFilter>();
-					wpMt3.mesh = wp.mesh;
-					wpMt2.material = wpMt.material;
+					MeshFilter itemFilter = changeParts[number].weapon.GetComponent<MeshFilter>();
+					MeshRenderer itemRenderer = changeParts[number].weapon.GetComponent<MeshRenderer>();
+					MeshRenderer handRenderer = weaponRight.GetComponent<MeshRenderer>();
+					MeshFilter handFilter = weaponRight.GetComponent<MeshFilter>();
+					handFilter.mesh = itemFilter.mesh;
+					handRenderer.material = itemRenderer.material;
 				}
 				else if(partNumber == 6 && handSelect == 0){
 					weaponLeft.SetActive(true);
 					changeParts[number].weapon.SetActive(true);
 					imgWeaponLeft.sprite = disArmLeftImg;
 					isArmLeft = true;
-					MeshFilter wp = changeParts[number].weapon.GetComponent<MeshFilter>();
-					MeshRenderer wpMt = changeParts[number].weapon.GetComponent<MeshRenderer>();
-					MeshRenderer wpMt2 = weaponLeft.GetComponent<MeshRenderer>();
-					MeshFilter wpMt3 = weaponLeft.GetComponent<MeshFilter>();
-					wpMt3.mesh = wp.mesh;
-					wpMt2.material = wpMt.material;
+					MeshFilter itemFilter = changeParts[number].weapon.GetComponent<MeshFilter>();
+					MeshRenderer itemRenderer = changeParts[number].weapon.GetComponent<MeshRenderer>();
+					MeshRenderer handRenderer = weaponLeft.GetComponent<MeshRenderer>();
+					MeshFilter handFilter = weaponLeft.GetComponent<MeshFilter>();
+					handFilter.mesh = itemFilter.mesh;
+					handRenderer.material = itemRenderer.material;
 				}
 				else if(partNumber == 5){
 					helmMain.SetActive(true);
@@ -744,19 +744,19 @@ public class ManagerDressRoom : MonoBehaviour
 				}
 				else{
 					foreach (var mat in materials) {
-						string[] useName = mat.name.Split(" "[0]);
-						if(useName[0].Equals(this.useName)){
+						string[] materialName = mat.name.Split(" "[0]);
+						if(materialName[0].Equals(useName)){
 							mat.mainTexture = modelTexture[number];
 						}
 						if(useName2 != string.Empty){
-							if(useName[0].Equals(useName2)){
+							if(materialName[0].Equals(useName2)){
 								mat.mainTexture = modelTexture[number];
 							}
 							if(useName3 != string.Empty){
-								if(useName[0].Equals(useName3)){
+								if(materialName[0].Equals(useName3)){
 									mat.mainTexture = modelTexture[number];
 								}
-								if(useName[0].Equals(useName4)){
+								if(materialName[0].Equals(useName4)){
 									mat.mainTexture = modelTexture[number];
 								}
 							}
@@ -1048,23 +1048,23 @@ public class ManagerDressRoom : MonoBehaviour
 	public void CheackUnlockPart()
 	{
 		// Drive From Each part Terminal if terminal change changeParts.Count To 15 or 20 By Check
-		int partName = (int)partOfCharacter;
+		int part = (int)partOfCharacter;
 		// For parts 7 and 8, numberChararcter stays 0, so every item shows the price of
 		// characterDataAll[0].
-		if(partName == 7 || partName == 8){
+		if(part == 7 || part == 8){
 			foreach (var scriptPart in changeParts) {
-				scriptPart.showPrice(ManagerGame.Instance.configData.character.characterDataAll[numberChararcter].parts[partName].price);
+				scriptPart.showPrice(ManagerGame.Instance.configData.character.characterDataAll[numberChararcter].parts[part].price);
 			}
 		}
 		else{
 			foreach (var scriptPart in changeParts) {
 				// numberChararcter serves as a running index, so the i-th ChangePart shows the
 				// lock state and price of characterDataAll[i].
-				if(ManagerGame.Instance.configData.character.characterDataAll[numberChararcter].parts[partName].unlock)
+				if(ManagerGame.Instance.configData.character.characterDataAll[numberChararcter].parts[part].unlock)
 					scriptPart.CheckAlreadyPrice();
 				else{
 					scriptPart.SetTrueObj();
-					scriptPart.showPrice(ManagerGame.Instance.configData.character.characterDataAll[numberChararcter].parts[partName].price);
+					scriptPart.showPrice(ManagerGame.Instance.configData.character.characterDataAll[numberChararcter].parts[part].price);
 				}
 				numberChararcter++;
 			}
